@@ -66,7 +66,7 @@ namespace Obj_VentasCC
                             this.COD_CLIENTE = i.ToString();
                         }
                     }
-                    catch
+                    catch (Exception ex) when (!(ex is S_Excepcion))
                     {
                         throw new S_Excepcion("E", "El código del cliente debe ser numérico");
                     }
@@ -187,7 +187,7 @@ namespace Obj_VentasCC
                             this.RUT = i.ToString();
                         }
                     }
-                    catch
+                    catch (Exception ex) when (!(ex is S_Excepcion))
                     {
                         throw new S_Excepcion("E", "El rut debe ser numérico");
                     }

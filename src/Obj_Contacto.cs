@@ -61,7 +61,7 @@ namespace Obj_VentasCC
                         // example, "000042" is stored as "42".
                         COD_CONTACTO = auxiliar.ToString();
                     }
-                    catch
+                    catch (Exception ex) when (!(ex is S_Excepcion))
                     {
                         throw new S_Excepcion("E", "El código del contacto debe ser numérico");
                     }

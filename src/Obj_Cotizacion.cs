@@ -75,7 +75,7 @@ namespace Obj_VentasCC
                             this.COD_COTIZACION = i.ToString();
                         }
                     }
-                    catch
+                    catch (Exception ex) when (!(ex is S_Excepcion))
                     {
                         throw new S_Excepcion("E", "El código de la cotización debe ser numérico");
                     }
@@ -178,7 +178,7 @@ namespace Obj_VentasCC
                             this.RUT = i.ToString();
                         }
                     }
-                    catch
+                    catch (Exception ex) when (!(ex is S_Excepcion))
                     {
                         throw new S_Excepcion("E", "El rut debe ser numérico");
                     }
@@ -439,7 +439,7 @@ namespace Obj_VentasCC
                             this.NETO = i.ToString();
                         }
                     }
-                    catch
+                    catch (Exception ex) when (!(ex is S_Excepcion))
                     {
                         throw new S_Excepcion("E", "El neto debe ser numérico");
                     }
@@ -472,7 +472,7 @@ namespace Obj_VentasCC
                             this.IVA = i.ToString();
                         }
                     }
-                    catch
+                    catch (Exception ex) when (!(ex is S_Excepcion))
                     {
                         throw new S_Excepcion("E", "El IVA debe ser numérico");
                     }
@@ -507,7 +507,7 @@ namespace Obj_VentasCC
                             this.OTROS_IMPUESTOS = i.ToString();
                         }
                     }
-                    catch
+                    catch (Exception ex) when (!(ex is S_Excepcion))
                     {
                         throw new S_Excepcion("E", "Otros Impuestos debe ser numérico");
                     }
@@ -540,7 +540,7 @@ namespace Obj_VentasCC
                             this.TOTAL = i.ToString();
                         }
                     }
-                    catch
+                    catch (Exception ex) when (!(ex is S_Excepcion))
                     {
                         throw new S_Excepcion("E", "El total debe ser numérico");
                     }

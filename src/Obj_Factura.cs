@@ -68,7 +68,7 @@ namespace Obj_VentasCC
                         // For example, "0000123" is stored as "123".
                         COD_FACTURA = auxiliar.ToString();
                     }
-                    catch
+                    catch (Exception ex) when (!(ex is S_Excepcion))
                     {
                         throw new S_Excepcion("E", "El código de la factura debe ser numérico");
                     }
@@ -110,7 +110,7 @@ namespace Obj_VentasCC
 
                         NUMERO_FACTURA = auxiliar.ToString();
                     }
-                    catch
+                    catch (Exception ex) when (!(ex is S_Excepcion))
                     {
                         throw new S_Excepcion("E", "El número de la factura debe ser numérico");
                     }
@@ -195,7 +195,7 @@ namespace Obj_VentasCC
   
                         NETO = auxiliar.ToString();
                     }
-                    catch
+                    catch (Exception ex) when (!(ex is S_Excepcion))
                     {
                         throw new S_Excepcion("E", "El valor neto debe ser numérico y entero");
                     }
@@ -228,7 +228,7 @@ namespace Obj_VentasCC
 
                         IVA = auxiliar.ToString();
                     }
-                    catch
+                    catch (Exception ex) when (!(ex is S_Excepcion))
                     {
                         throw new S_Excepcion("E", "El IVA debe ser numérico y entero");
                     }
@@ -263,7 +263,7 @@ namespace Obj_VentasCC
 
                         OTROS_IMPUESTOS = auxiliar.ToString();
                     }
-                    catch
+                    catch (Exception ex) when (!(ex is S_Excepcion))
                     {
                         throw new S_Excepcion("E", "Otros Impuestos debe ser numérico y entero");
                     }
@@ -296,7 +296,7 @@ namespace Obj_VentasCC
 
                         OTROS_IMPUESTOS_RECUPERABLES = auxiliar.ToString();
                     }
-                    catch
+                    catch (Exception ex) when (!(ex is S_Excepcion))
                     {
                         throw new S_Excepcion("E", "Otros Impuestos Recuperables debe ser numérico y entero");
                     }
@@ -330,7 +330,7 @@ namespace Obj_VentasCC
 
                         TOTAL = auxiliar.ToString();
                     }
-                    catch
+                    catch (Exception ex) when (!(ex is S_Excepcion))
                     {
                         throw new S_Excepcion("E", "El total debe ser numérico y entero");
                     }

@@ -74,7 +74,7 @@ namespace Obj_VentasCC
                             this.COD_NOTA = i.ToString();
                         }
                     }
-                    catch
+                    catch (Exception ex) when (!(ex is S_Excepcion))
                     {
                         throw new S_Excepcion("E", "El código de la nota debe ser numérico");
                     }
@@ -115,7 +115,7 @@ namespace Obj_VentasCC
                             this.NUMERO_NOTA = i.ToString();
                         }
                     }
-                    catch
+                    catch (Exception ex) when (!(ex is S_Excepcion))
                     {
                         throw new S_Excepcion("E", "El número de la nota debe ser numérico");
                     }
@@ -161,7 +161,7 @@ namespace Obj_VentasCC
                             this.NETO = i.ToString();
                         }
                     }
-                    catch
+                    catch (Exception ex) when (!(ex is S_Excepcion))
                     {
                         throw new S_Excepcion("E", "El valor neto debe ser numérico");
                     }
@@ -194,7 +194,7 @@ namespace Obj_VentasCC
                             this.IVA = i.ToString();
                         }
                     }
-                    catch
+                    catch (Exception ex) when (!(ex is S_Excepcion))
                     {
                         throw new S_Excepcion("E", "El IVA debe ser numérico");
                     }
@@ -230,7 +230,7 @@ namespace Obj_VentasCC
                             this.OTROS_IMPUESTOS = i.ToString();
                         }
                     }
-                    catch
+                    catch (Exception ex) when (!(ex is S_Excepcion))
                     {
                         throw new S_Excepcion("E", "Otros Impuestos debe ser numérico");
                     }
@@ -265,7 +265,7 @@ namespace Obj_VentasCC
                             this.OTROS_IMPUESTOS_RECUPERABLES = i.ToString();
                         }
                     }
-                    catch
+                    catch (Exception ex) when (!(ex is S_Excepcion))
                     {
                         throw new S_Excepcion("E", "Otros Impuestos Recuperables debe ser numérico");
                     }
@@ -298,7 +298,7 @@ namespace Obj_VentasCC
                             this.TOTAL = i.ToString();
                         }
                     }
-                    catch
+                    catch (Exception ex) when (!(ex is S_Excepcion))
                     {
                         throw new S_Excepcion("E", "El total debe ser numérico");
                     }

@@ -62,7 +62,7 @@ namespace Obj_VentasCC
 
                         COD_PRODUCTO = auxiliar.ToString();
                     }
-                    catch
+                    catch (Exception ex) when (!(ex is S_Excepcion))
                     {
                         throw new S_Excepcion("E", "El código del producto debe ser numérico");
                     }
@@ -215,7 +215,7 @@ namespace Obj_VentasCC
 
                         COD_FORMATO = auxiliar.ToString();
                     }
-                    catch
+                    catch (Exception ex) when (!(ex is S_Excepcion))
                     {
                         throw new S_Excepcion("E", "El código del producto formato debe ser numérico");
                     }
@@ -473,7 +473,7 @@ namespace Obj_VentasCC
                         // "12".
                         COD_INSUMO = auxiliar.ToString();
                     }
-                    catch
+                    catch (Exception ex) when (!(ex is S_Excepcion))
                     {
                         throw new S_Excepcion("E", "El código del insumo debe ser numérico");
                     }
