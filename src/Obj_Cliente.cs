@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Util;
 
 namespace Obj_VentasCC
@@ -383,7 +384,7 @@ namespace Obj_VentasCC
                     {
                         // decimal keeps the given scale. For example, "1.250" becomes "1,250",
                         // parses as 1.250, and is stored as "1.250".
-                        this.FACTOR_PRECIO = decimal.Parse(value).ToString().Replace(",", ".");
+                        this.FACTOR_PRECIO = decimal.Parse(value, CultureInfo.GetCultureInfo("es-CL")).ToString().Replace(",", ".");
                     }
                     catch (FormatException)
                     {

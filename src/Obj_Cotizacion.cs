@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Util;
 
 namespace Obj_VentasCC
@@ -643,9 +644,10 @@ namespace Obj_VentasCC
                     }
                     try
                     {
-                        // The parse uses the current culture. The stored text uses a dot as the
-                        // decimal mark. For example, "2,25" is stored as "2.25".
-                        this.CANTIDAD = decimal.Parse(value).ToString().Replace(",", ".");
+                        // The parse reads the comma as the decimal mark whatever the current
+                        // culture. The stored text uses a dot as the decimal mark. For example, "2,25" is
+                        // stored as "2.25".
+                        this.CANTIDAD = decimal.Parse(value, CultureInfo.GetCultureInfo("es-CL")).ToString().Replace(",", ".");
                     }
                     catch (FormatException)
                     {
@@ -686,7 +688,7 @@ namespace Obj_VentasCC
                     {
                         // Trailing decimal zeros survive because decimal keeps its scale. For
                         // example, "10,0" is stored as "10.0".
-                        this.PRECIO_UNITARIO = decimal.Parse(value).ToString().Replace(",", ".");
+                        this.PRECIO_UNITARIO = decimal.Parse(value, CultureInfo.GetCultureInfo("es-CL")).ToString().Replace(",", ".");
                     }
                     catch (FormatException)
                     {

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Obj_VentasCC
 {
@@ -520,11 +521,10 @@ namespace Obj_VentasCC
                 {
                     try
                     {
-                        // Decimal.Parse uses the current culture, so the comma is read as the
-                        // decimal separator only where the culture uses a comma. The output's
-                        // comma is swapped back to a dot for storage. For example, "12.50" becomes
-                        // "12,50", which becomes "12.50".
-                        CANTIDAD = Decimal.Parse(value).ToString().Replace(",", ".");
+                        // Decimal.Parse reads the comma as the decimal separator whatever the
+                        // current culture. The output's comma is swapped back to a dot for
+                        // storage. For example, "12.50" becomes "12,50", which becomes "12.50".
+                        CANTIDAD = Decimal.Parse(value, CultureInfo.GetCultureInfo("es-CL")).ToString().Replace(",", ".");
                     }
                     catch (FormatException fe)
                     {
@@ -565,7 +565,7 @@ namespace Obj_VentasCC
                 {
                     try
                     {
-                        PRECIO_NETO = Decimal.Parse(value).ToString().Replace(",",".");
+                        PRECIO_NETO = Decimal.Parse(value, CultureInfo.GetCultureInfo("es-CL")).ToString().Replace(",",".");
                     }
                     catch (FormatException fe)
                     {
@@ -605,7 +605,7 @@ namespace Obj_VentasCC
                 {
                     try
                     {
-                        PRECIO_LISTA = Decimal.Parse(value).ToString().Replace(",",".");
+                        PRECIO_LISTA = Decimal.Parse(value, CultureInfo.GetCultureInfo("es-CL")).ToString().Replace(",",".");
                     }
                     catch (FormatException fe)
                     {

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Obj_VentasCC
 {
@@ -475,11 +476,10 @@ namespace Obj_VentasCC
                     }
                     try
                     {
-                        // decimal.Parse uses the current culture, so the comma only reads as a
-                        // decimal mark where that culture uses it. The result is stored with a
-                        // dot. For example, "12.5" becomes "12,5", parses as 12.5, and is stored
-                        // as "12.5".
-                        this.CANTIDAD = decimal.Parse(value).ToString().Replace(",", ".");
+                        // decimal.Parse reads the comma as the decimal mark whatever the current
+                        // culture. The result is stored with a dot. For example, "12.5" becomes "12,5",
+                        // parses as 12.5, and is stored as "12.5".
+                        this.CANTIDAD = decimal.Parse(value, CultureInfo.GetCultureInfo("es-CL")).ToString().Replace(",", ".");
                     }
                     catch (FormatException)
                     {
@@ -523,7 +523,7 @@ namespace Obj_VentasCC
                     {
                         // decimal keeps trailing zeros. For example, "1500,50" is stored as
                         // "1500.50", not "1500.5".
-                        this.PRECIO_UNITARIO = decimal.Parse(value).ToString().Replace(",", ".");
+                        this.PRECIO_UNITARIO = decimal.Parse(value, CultureInfo.GetCultureInfo("es-CL")).ToString().Replace(",", ".");
                     }
                     catch (FormatException)
                     {

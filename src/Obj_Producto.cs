@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Obj_VentasCC
 {    
@@ -128,7 +129,7 @@ namespace Obj_VentasCC
                 {
                     try
                     {
-                        PRECIO_LISTA_RACION = Decimal.Parse(value).ToString().Replace(",", ".");
+                        PRECIO_LISTA_RACION = Decimal.Parse(value, CultureInfo.GetCultureInfo("es-CL")).ToString().Replace(",", ".");
                     }
                     catch (FormatException fe)
                     {
@@ -169,9 +170,9 @@ namespace Obj_VentasCC
                 {
                     try
                     {
-                        // Decimal.Parse follows the current culture, and the comma in the output
-                        // is replaced with a dot for storage.
-                        IMPUESTO = Decimal.Parse(value).ToString().Replace(",", ".");
+                        // Decimal.Parse reads the comma as the decimal mark whatever the current
+                        // culture, and the comma in the output is replaced with a dot for storage.
+                        IMPUESTO = Decimal.Parse(value, CultureInfo.GetCultureInfo("es-CL")).ToString().Replace(",", ".");
                     }
                     catch (FormatException fe)
                     {
@@ -279,7 +280,7 @@ namespace Obj_VentasCC
                 {
                     try
                     {
-                        TAMANO = Decimal.Parse(value).ToString().Replace(",", ".");
+                        TAMANO = Decimal.Parse(value, CultureInfo.GetCultureInfo("es-CL")).ToString().Replace(",", ".");
                     }
                     catch (FormatException fe)
                     {
@@ -342,7 +343,7 @@ namespace Obj_VentasCC
                 {
                     try
                     {
-                        PESO_VOLUMETRICO = Decimal.Parse(value).ToString().Replace(",", ".");
+                        PESO_VOLUMETRICO = Decimal.Parse(value, CultureInfo.GetCultureInfo("es-CL")).ToString().Replace(",", ".");
                     }
                     catch (FormatException fe)
                     {
@@ -383,7 +384,7 @@ namespace Obj_VentasCC
                 {
                     try
                     {
-                        PESO_BRUTO = Decimal.Parse(value).ToString().Replace(",", ".");
+                        PESO_BRUTO = Decimal.Parse(value, CultureInfo.GetCultureInfo("es-CL")).ToString().Replace(",", ".");
                     }
                     catch (FormatException fe)
                     {
@@ -424,7 +425,7 @@ namespace Obj_VentasCC
                 {
                     try
                     {
-                        PRECIO_LISTA = Decimal.Parse(value).ToString().Replace(",", ".");
+                        PRECIO_LISTA = Decimal.Parse(value, CultureInfo.GetCultureInfo("es-CL")).ToString().Replace(",", ".");
                     }
                     catch (FormatException fe)
                     {

@@ -12,7 +12,7 @@ using Xunit;
 namespace Obj_VentasCC.Tests
 {
     /// <summary>
-    /// The library reads decimals and dates in the current culture; every test runs in es-CL.
+    /// The library reads dates in the current culture; every test runs in es-CL.
     /// </summary>
     public abstract class PruebaEsCL
     {

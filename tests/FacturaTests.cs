@@ -1,3 +1,5 @@
+using System.Globalization;
+using System.Threading;
 using Xunit;
 
 namespace Obj_VentasCC.Tests
@@ -42,6 +44,10 @@ namespace Obj_VentasCC.Tests
             Assert.Equal("800", factura.PrecioUnitarioNeto);
             Assert.Equal("950.5", factura.PrecioLista);
             Cajas.Rechaza("El total no puede estar vacío", () => factura.Total = "");
+
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            Cajas.Acepta(() => factura.Cantidad = "7,25");
+            Assert.Equal("7.25", factura.Cantidad);
         }
     }
 }
