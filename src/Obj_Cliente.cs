@@ -374,9 +374,7 @@ namespace Obj_VentasCC
                     {
                         throw new S_Excepcion("E", "El factor de precio no puede tener más de 3 decimales");
                     }
-                    // Without a comma, up to 10 characters are still accepted. This is the same
-                    // limit the amount fields use, not the 0,000 shape given in the message.
-                    if (!value.Contains(",") && value.Length > 10)
+                    if (!value.Contains(",") && value.Length > 1)
                     {
                         throw new S_Excepcion("E", "El factor precio es muy largo\nFormato: 0,000");
                     }

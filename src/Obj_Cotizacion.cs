@@ -636,9 +636,9 @@ namespace Obj_VentasCC
                     {
                         throw new S_Excepcion("E", "La cantidad no puede tener más de 2 decimales");
                     }
-                    // Without a comma, 10 characters are allowed, which matches the length of
-                    // 00000000,00 minus the comma.
-                    if (!value.Contains(",") && value.Length > 10)
+                    // Without a comma, the whole text is the integer part, so the same 8 digits
+                    // are allowed.
+                    if (!value.Contains(",") && value.Length > 8)
                     {
                         throw new S_Excepcion("E", "La cantidad es muy larga\nFormato: 00000000,00");
                     }
@@ -680,7 +680,7 @@ namespace Obj_VentasCC
                     {
                         throw new S_Excepcion("E", "El precio unitario no puede tener más de 2 decimales");
                     }
-                    if (!value.Contains(",") && value.Length > 10)
+                    if (!value.Contains(",") && value.Length > 8)
                     {
                         throw new S_Excepcion("E", "El precio unitario es muy largo\nFormato: 00000000,00");
                     }

@@ -513,7 +513,7 @@ namespace Obj_VentasCC
                 {
                     throw new S_Excepcion("E", "La cantidad no puede tener más de 2 decimales");
                 }
-                else if (!value.Contains(",") && value.Length > 10)
+                else if (!value.Contains(",") && value.Length > 8)
                 {
                     throw new S_Excepcion("E", "La cantidad es muy larga\nFormato: 00000000,00");
                 }
@@ -557,7 +557,7 @@ namespace Obj_VentasCC
                 {
                     throw new S_Excepcion("E", "El precio unitario neto no puede tener más de 2 decimales");
                 }
-                else if (!value.Contains(",") && value.Length > 10)
+                else if (!value.Contains(",") && value.Length > 8)
                 {
                     throw new S_Excepcion("E", "El precio unitario neto es muy largo\nFormato: 00000000,00");
                 }
@@ -597,7 +597,7 @@ namespace Obj_VentasCC
                 {
                     throw new S_Excepcion("E", "El precio lista no puede tener más de 2 decimales");
                 }
-                else if (!value.Contains(",") && value.Length > 10)
+                else if (!value.Contains(",") && value.Length > 8)
                 {
                     throw new S_Excepcion("E", "El precio lista es muy largo\nFormato: 00000000,00");
                 }

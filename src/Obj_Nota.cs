@@ -468,9 +468,9 @@ namespace Obj_VentasCC
                     {
                         throw new S_Excepcion("E", "La cantidad no puede tener más de 2 decimales");
                     }
-                    // Without a comma, the whole text may be 10 characters, which is 8 integer
-                    // digits plus 2 decimals with the comma removed.
-                    if (!value.Contains(",") && value.Length > 10)
+                    // Without a comma, the whole text is the integer part and may be 8
+                    // characters.
+                    if (!value.Contains(",") && value.Length > 8)
                     {
                         throw new S_Excepcion("E", "La cantidad es muy larga\nFormato: 00000000,00");
                     }
@@ -515,7 +515,7 @@ namespace Obj_VentasCC
                     {
                         throw new S_Excepcion("E", "El precio unitario no puede tener más de 2 decimales");
                     }
-                    if (!value.Contains(",") && value.Length > 10)
+                    if (!value.Contains(",") && value.Length > 8)
                     {
                         throw new S_Excepcion("E", "El precio unitario es muy largo\nFormato: 00000000,00");
                     }

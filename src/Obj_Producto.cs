@@ -121,7 +121,7 @@ namespace Obj_VentasCC
                 {
                     throw new S_Excepcion("E", "El precio lista ración no puede tener más de 2 decimales");
                 }
-                else if (!value.Contains(",") && value.Length > 10)
+                else if (!value.Contains(",") && value.Length > 8)
                 {
                     throw new S_Excepcion("E", "El precio lista ración es muy largo\nFormato: 00000000,00");
                 }
@@ -162,7 +162,7 @@ namespace Obj_VentasCC
                 {
                     throw new S_Excepcion("E", "El impuesto no puede tener más de 2 decimales");
                 }
-                else if (!value.Contains(",") && value.Length > 5)
+                else if (!value.Contains(",") && value.Length > 3)
                 {
                     throw new S_Excepcion("E", "El impuesto es muy largo\nFormato: 000,00");
                 }
@@ -272,7 +272,7 @@ namespace Obj_VentasCC
                 {
                     throw new S_Excepcion("E", "El tamaño no puede tener más de 2 decimales");
                 }
-                else if (!value.Contains(",") && value.Length > 10)
+                else if (!value.Contains(",") && value.Length > 8)
                 {
                     throw new S_Excepcion("E", "El tamaño es muy largo\nFormato: 00000000,00");
                 }
@@ -376,7 +376,7 @@ namespace Obj_VentasCC
                 {
                     throw new S_Excepcion("E", "El peso bruto no puede tener más de 2 decimales");
                 }
-                else if (!value.Contains(",") && value.Length > 10)
+                else if (!value.Contains(",") && value.Length > 8)
                 {
                     throw new S_Excepcion("E", "El peso bruto es muy largo\nFormato: 00000000,00");
                 }
@@ -417,7 +417,7 @@ namespace Obj_VentasCC
                 {
                     throw new S_Excepcion("E", "El precio lista no puede tener más de 2 decimales");
                 }
-                else if (!value.Contains(",") && value.Length > 10)
+                else if (!value.Contains(",") && value.Length > 8)
                 {
                     throw new S_Excepcion("E", "El precio lista es muy largo\nFormato: 00000000,00");
                 }

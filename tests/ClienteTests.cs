@@ -34,6 +34,7 @@ namespace Obj_VentasCC.Tests
             Assert.Equal("1.250", cliente.FactorPrecio);
             Cajas.Rechaza("La razón social no debe estar vacía", () => cliente.RazonSocial = "");
             Assert.Equal("Comercial O''Higgins Ltda", cliente.RazonSocial);
+            Cajas.Rechaza("El factor precio es muy largo\nFormato: 0,000", () => cliente.FactorPrecio = "1250");
         }
     }
 }
