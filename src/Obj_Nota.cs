@@ -380,7 +380,7 @@ namespace Obj_VentasCC
             }
             set
             {
-                if (value.Equals(""))
+                if (value.Trim().Equals(""))
                 {
                     throw new S_Excepcion("E", "Debe indicar si la nota es de débito o crédito.");
                 }
