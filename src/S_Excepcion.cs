@@ -9,11 +9,11 @@ namespace Obj_VentasCC
     /// </summary>
     class S_Excepcion: Exception
     {
-        public S_Excepcion(string tipo, string mensaje) {
+        public S_Excepcion(string tipo, string mensaje) : base(mensaje) {
             // An empty title makes Mensaje pick a default title that matches the type.
             Mensaje(tipo, mensaje, ""); 
         }
-        public S_Excepcion(string tipo, string mensaje, string titulo) {
+        public S_Excepcion(string tipo, string mensaje, string titulo) : base(mensaje) {
             Mensaje(tipo, mensaje, titulo); 
         }
         /// <summary>
