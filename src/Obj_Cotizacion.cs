@@ -645,8 +645,8 @@ namespace Obj_VentasCC
                     try
                     {
                         // The parse reads the comma as the decimal mark whatever the current
-                        // culture. The stored text uses a dot as the decimal mark. For example, "2,25" is
-                        // stored as "2.25".
+                        // culture. The stored text uses a dot as the decimal mark. For example,
+                        // "2,25" is stored as "2.25".
                         this.CANTIDAD = decimal.Parse(value, CultureInfo.GetCultureInfo("es-CL")).ToString().Replace(",", ".");
                     }
                     catch (FormatException)

@@ -477,8 +477,8 @@ namespace Obj_VentasCC
                     try
                     {
                         // decimal.Parse reads the comma as the decimal mark whatever the current
-                        // culture. The result is stored with a dot. For example, "12.5" becomes "12,5",
-                        // parses as 12.5, and is stored as "12.5".
+                        // culture. The result is stored with a dot. For example, "12.5" becomes
+                        // "12,5", parses as 12.5, and is stored as "12.5".
                         this.CANTIDAD = decimal.Parse(value, CultureInfo.GetCultureInfo("es-CL")).ToString().Replace(",", ".");
                     }
                     catch (FormatException)
