@@ -526,7 +526,7 @@ namespace Obj_VentasCC
                         // storage. For example, "12.50" becomes "12,50", which becomes "12.50".
                         CANTIDAD = Decimal.Parse(value, CultureInfo.GetCultureInfo("es-CL")).ToString().Replace(",", ".");
                     }
-                    catch (FormatException fe)
+                    catch (FormatException)
                     {
                         throw new S_Excepcion("E", "La cantidad debe ser numérica");
                     }
@@ -567,7 +567,7 @@ namespace Obj_VentasCC
                     {
                         PRECIO_NETO = Decimal.Parse(value, CultureInfo.GetCultureInfo("es-CL")).ToString().Replace(",",".");
                     }
-                    catch (FormatException fe)
+                    catch (FormatException)
                     {
                         throw new S_Excepcion("E", "El precio unitario neto debe ser numérico");
                     }
@@ -607,7 +607,7 @@ namespace Obj_VentasCC
                     {
                         PRECIO_LISTA = Decimal.Parse(value, CultureInfo.GetCultureInfo("es-CL")).ToString().Replace(",",".");
                     }
-                    catch (FormatException fe)
+                    catch (FormatException)
                     {
                         throw new S_Excepcion("E", "El precio lista debe ser numérico");
                     }

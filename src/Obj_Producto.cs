@@ -131,7 +131,7 @@ namespace Obj_VentasCC
                     {
                         PRECIO_LISTA_RACION = Decimal.Parse(value, CultureInfo.GetCultureInfo("es-CL")).ToString().Replace(",", ".");
                     }
-                    catch (FormatException fe)
+                    catch (FormatException)
                     {
                         throw new S_Excepcion("E", "El precio lista ración debe ser numérico");
                     }
@@ -174,7 +174,7 @@ namespace Obj_VentasCC
                         // culture, and the comma in the output is replaced with a dot for storage.
                         IMPUESTO = Decimal.Parse(value, CultureInfo.GetCultureInfo("es-CL")).ToString().Replace(",", ".");
                     }
-                    catch (FormatException fe)
+                    catch (FormatException)
                     {
                         throw new S_Excepcion("E", "El impuesto debe ser numérico");
                     }
@@ -282,7 +282,7 @@ namespace Obj_VentasCC
                     {
                         TAMANO = Decimal.Parse(value, CultureInfo.GetCultureInfo("es-CL")).ToString().Replace(",", ".");
                     }
-                    catch (FormatException fe)
+                    catch (FormatException)
                     {
                         throw new S_Excepcion("E", "El tamaño debe ser numérico");
                     }
@@ -345,7 +345,7 @@ namespace Obj_VentasCC
                     {
                         PESO_VOLUMETRICO = Decimal.Parse(value, CultureInfo.GetCultureInfo("es-CL")).ToString().Replace(",", ".");
                     }
-                    catch (FormatException fe)
+                    catch (FormatException)
                     {
                         throw new S_Excepcion("E", "El peso volumetrico debe ser numérico");
                     }
@@ -386,7 +386,7 @@ namespace Obj_VentasCC
                     {
                         PESO_BRUTO = Decimal.Parse(value, CultureInfo.GetCultureInfo("es-CL")).ToString().Replace(",", ".");
                     }
-                    catch (FormatException fe)
+                    catch (FormatException)
                     {
                         throw new S_Excepcion("E", "El peso bruto debe ser numérico");
                     }
@@ -427,7 +427,7 @@ namespace Obj_VentasCC
                     {
                         PRECIO_LISTA = Decimal.Parse(value, CultureInfo.GetCultureInfo("es-CL")).ToString().Replace(",", ".");
                     }
-                    catch (FormatException fe)
+                    catch (FormatException)
                     {
                         throw new S_Excepcion("E", "El precio lista debe ser numérico");
                     }
