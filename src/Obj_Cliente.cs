@@ -407,10 +407,9 @@ namespace Obj_VentasCC
         #region
         public void Validar_Rut()
         {
-            S_Rut Val_Rut = new S_Rut();
             // This expects RUT and DV to be set already and passes them joined. For example,
             // "7654321" and "5" are passed as "76543215".
-            if (!Val_Rut.Validar(this.RUT + this.DV))
+            if (!new S_Rut().Validar(this.RUT + this.DV))
             {
                 throw new S_Excepcion("E", "El Rut del cliente es incorrecto");
             }

@@ -702,10 +702,9 @@ namespace Obj_VentasCC
         #region
         public void Validar_Rut()
         {
-            S_Rut Val_Rut = new S_Rut();
             // RUT and DV must both be set first. The number and check digit are joined without a
             // separator. For example, "12345678" and "K" are passed as "12345678K".
-            if (!Val_Rut.Validar(this.RUT + this.DV))
+            if (!new S_Rut().Validar(this.RUT + this.DV))
             {
                 throw new S_Excepcion("E", "El Rut del cliente es incorrecto");
             }

@@ -69,8 +69,7 @@ namespace Obj_VentasCC
             {
                 titulo = "Pregunta";
             }
-            DialogResult Respuesta = MessageBox.Show(mensaje, titulo, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-            return Respuesta; 
+            return MessageBox.Show(mensaje, titulo, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
         }
     }
 }
